@@ -152,7 +152,9 @@ namespace Secure_Diary
                 Font fnt = new Font(SystemFonts.DefaultFont.FontFamily, 13.0f);
                 DateTime dtPäev = m_dtNädalaAlgus;
 
-                StringFormat sfrm = StringFormat.GenericTypographic;
+                // A copy: under Mono, GenericTypographic is one shared object, and centring it
+                // would shift the text that other controls draw with it.
+                StringFormat sfrm = new StringFormat(StringFormat.GenericTypographic);
                 sfrm.Alignment = StringAlignment.Center;
                 sfrm.LineAlignment = StringAlignment.Center;
 
@@ -171,7 +173,9 @@ namespace Secure_Diary
                 {
                     Rectangle rct;
                     rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
-                    g.DrawString(arrEncPäevad[i], fnt, new SolidBrush(Color.FromArgb(250, 250, 250)), rct, sfrm);
+                    // The heading starts on the grid's first weekday. The array starts on Monday,
+                    // which DayOfWeek counts as 1.
+                    g.DrawString(arrEncPäevad[(i + (int)m_dtNädalaAlgus.DayOfWeek + 6) % 7], fnt, new SolidBrush(Color.FromArgb(250, 250, 250)), rct, sfrm);
                     x += m_cNupp.Width;
                 }
                 y += m_cNupp.Height;

@@ -75,6 +75,10 @@ namespace  Secure_Diary.dialoog
 			}
 			folderBrowserDialog.Dispose();
 		}
+		private void ProjektiBoks_TextChanged(object sender, EventArgs e)
+		{
+			this.ProjektiTeeTekst.Text = this.ProjektiAsukohtBoks.Text + "\\" + this.ProjektiNimiBoks.Text;
+		}
 		private void OKNupp_Click(object sender, EventArgs e)
 		{
 			// Plain text comparison. The public fields stay unset until both entries agree.
@@ -83,8 +87,7 @@ namespace  Secure_Diary.dialoog
 				MessageBox.Show("Passwords do not match!");
 				return;
 			}
-			// The path comes from the preview label, which is set only in the constructor and
-			// after browsing.
+			// The path comes from the preview label, which follows the name and location boxes.
 			this.m_strProjektiTee = this.ProjektiTeeTekst.Text;
 			this.m_strProjektiNimi = this.ProjektiNimiBoks.Text;
 			this.m_strParool = this.ParoolTekst.Text;
@@ -126,6 +129,7 @@ namespace  Secure_Diary.dialoog
 			this.ProjektiNimiBoks.Name = "ProjektiNimiBoks";
 			this.ProjektiNimiBoks.Size = new System.Drawing.Size(425, 22);
 			this.ProjektiNimiBoks.TabIndex = 1;
+			this.ProjektiNimiBoks.TextChanged += new EventHandler(this.ProjektiBoks_TextChanged);
 			this.ProjektiAsukohtPealdis.AutoSize = true;
 			this.ProjektiAsukohtPealdis.Location = new System.Drawing.Point(16, 65);
 			this.ProjektiAsukohtPealdis.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
@@ -138,6 +142,7 @@ namespace  Secure_Diary.dialoog
 			this.ProjektiAsukohtBoks.Name = "ProjektiAsukohtBoks";
 			this.ProjektiAsukohtBoks.Size = new System.Drawing.Size(425, 22);
 			this.ProjektiAsukohtBoks.TabIndex = 3;
+			this.ProjektiAsukohtBoks.TextChanged += new EventHandler(this.ProjektiBoks_TextChanged);
 			this.SirviNupp.Location = new System.Drawing.Point(579, 59);
 			this.SirviNupp.Margin = new System.Windows.Forms.Padding(4);
 			this.SirviNupp.Name = "SirviNupp";
