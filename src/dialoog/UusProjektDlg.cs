@@ -62,7 +62,6 @@ namespace  Secure_Diary.dialoog
 			string text = "Project" + num.ToString();
 			this.ProjektiNimiBoks.Text = text;
 			this.ProjektiAsukohtBoks.Text = path;
-			this.ProjektiTeeTekst.Text = this.ProjektiAsukohtBoks.Text + "\\" + this.ProjektiNimiBoks.Text;
 		}
 		private void SirviNupp_Click(object sender, EventArgs e)
 		{
@@ -71,7 +70,6 @@ namespace  Secure_Diary.dialoog
 			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
 				this.ProjektiAsukohtBoks.Text = folderBrowserDialog.SelectedPath;
-				this.ProjektiTeeTekst.Text = this.ProjektiAsukohtBoks.Text + "\\" + this.ProjektiNimiBoks.Text;
 			}
 			folderBrowserDialog.Dispose();
 		}
