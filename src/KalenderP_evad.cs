@@ -145,7 +145,10 @@ namespace Secure_Diary
 
             private void Joonista(Graphics g)
             {
-                g.FillRectangle(new SolidBrush(Color.FromArgb(64, 64, 64)), ClientRectangle);
+                SolidBrush brTaust = new SolidBrush(Color.FromArgb(64, 64, 64));
+                SolidBrush brHele = new SolidBrush(Color.FromArgb(250, 250, 250));
+                SolidBrush brHall = new SolidBrush(Color.FromArgb(124, 124, 124));
+                g.FillRectangle(brTaust, ClientRectangle);
 
                 int x = MÄRK;
                 int y = MÄRK;
@@ -175,7 +178,7 @@ namespace Secure_Diary
                     rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
                     // The heading starts on the grid's first weekday. The array starts on Monday,
                     // which DayOfWeek counts as 1.
-                    g.DrawString(arrEncPäevad[(i + (int)m_dtNädalaAlgus.DayOfWeek + 6) % 7], fnt, new SolidBrush(Color.FromArgb(250, 250, 250)), rct, sfrm);
+                    g.DrawString(arrEncPäevad[(i + (int)m_dtNädalaAlgus.DayOfWeek + 6) % 7], fnt, brHele, rct, sfrm);
                     x += m_cNupp.Width;
                 }
                 y += m_cNupp.Height;
@@ -199,14 +202,19 @@ namespace Secure_Diary
                         // Comparing only the month is enough. The 42 days never reach the same
                         // month number in another year.
                         if (dtPäev.Month == m_nJooksevKuu)
-                            g.DrawString(dtPäev.Day.ToString(), fnt, new SolidBrush(Color.FromArgb(250, 250, 250)), rct, sfrm);
+                            g.DrawString(dtPäev.Day.ToString(), fnt, brHele, rct, sfrm);
                         else
-                            g.DrawString(dtPäev.Day.ToString(), fnt, new SolidBrush(Color.FromArgb(124, 124, 124)), rct, sfrm);
+                            g.DrawString(dtPäev.Day.ToString(), fnt, brHall, rct, sfrm);
                         x += m_cNupp.Width;
                         dtPäev = dtPäev.AddDays(1);
                     }
                     y += m_cNupp.Height;
                 }
+                brTaust.Dispose();
+                brHele.Dispose();
+                brHall.Dispose();
+                fnt.Dispose();
+                sfrm.Dispose();
             }
 
             private void Värskenda()
@@ -215,7 +223,9 @@ namespace Secure_Diary
                 Joonista(g);
                 // This draws outside Paint, so a change appears at once without waiting for
                 // invalidation.
-                CreateGraphics().DrawImage(m_bmMälu, 0, 0);
+                Graphics gAken = CreateGraphics();
+                gAken.DrawImage(m_bmMälu, 0, 0);
+                gAken.Dispose();
                 g.Dispose();
             }
         }

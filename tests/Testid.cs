@@ -56,6 +56,16 @@ namespace Secure_Diary.Tests
 				Assert.Equal(new DateTime(2021, 3, 5).Ticks, cRaam.TooKuupäevaInfo().Single().m_lArv);
 				// The grid's centred drawing leaves the shared format that text boxes draw with alone.
 				Assert.Equal(StringAlignment.Near, StringFormat.GenericTypographic.Alignment);
+
+				// The heading starts on the grid's first weekday: the invariant week's first column
+				// reads as the last one of a week that starts on Monday, and not as the second.
+				string strEsimene = Pealdis(cPäevad, 0), strTeine = Pealdis(cPäevad, 1);
+				CultureInfo cEsmaspäev = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+				cEsmaspäev.DateTimeFormat.FirstDayOfWeek = DayOfWeek.Monday;
+				Thread.CurrentThread.CurrentCulture = cEsmaspäev;
+				cPäevad.Algväärtusta(2021, 3);
+				Assert.Equal(strEsimene, Pealdis(cPäevad, 6));
+				Assert.NotEqual(strEsimene, strTeine);
 			}
 			finally
 			{
@@ -165,6 +175,19 @@ namespace Secure_Diary.Tests
 					if (Directory.Exists(s))
 						Directory.Delete(s, true);
 			}
+		}
+
+		// The pixels of one column's weekday heading as the grid draws it.
+		private static string Pealdis(Control cPäevad, int nVeerg)
+		{
+			Bitmap bm = new Bitmap(cPäevad.Width, cPäevad.Height);
+			cPäevad.DrawToBitmap(bm, new Rectangle(0, 0, bm.Width, bm.Height));
+			string s = "";
+			for (int x = 0; x < 46; x++)
+				for (int y = 0; y < 46; y++)
+					s += bm.GetPixel(2 + nVeerg * 46 + x, 2 + y).ToArgb().ToString("x") + " ";
+			bm.Dispose();
+			return s;
 		}
 
 		private static ToolStripItem Menüü(RaamAken cRaam, string strNimi)
