@@ -12,7 +12,7 @@ namespace Secure_Diary
     {
         class KalenderPäevad : Control
         {
-            private const int MÄRK = 2;
+            private const int VEERIS = 2;
 
             private string[] m_arrKuu = { "JANUARY", "FEBRUARY", "MARCH", "APRIL", "MAY", "JUNE", "JULY", "AUGUST", "SEPTEMBER", "OCTOBER", "NOVEMBER", "DECEMBER" };
 
@@ -54,8 +54,8 @@ namespace Secure_Diary
             {
                 if (e.Button == MouseButtons.Left)
                 {
-                    int x = MÄRK;
-                    int y = MÄRK;
+                    int x = VEERIS;
+                    int y = VEERIS;
                     DateTime dtPäev = m_dtNädalaAlgus;
                     // Skip the weekday heading row, as Joonista does.
                     y += m_cNupp.Height;
@@ -63,7 +63,7 @@ namespace Secure_Diary
                     // different date from the one drawn under it.
                     for (int i = 0; i < 6; i++)
                     {
-                        x = MÄRK;
+                        x = VEERIS;
                         for (int j = 0; j < 7; j++)
                         {
                             Rectangle rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
@@ -150,8 +150,8 @@ namespace Secure_Diary
                 SolidBrush brHall = new SolidBrush(Color.FromArgb(124, 124, 124));
                 g.FillRectangle(brTaust, ClientRectangle);
 
-                int x = MÄRK;
-                int y = MÄRK;
+                int x = VEERIS;
+                int y = VEERIS;
                 Font fnt = new Font(SystemFonts.DefaultFont.FontFamily, 13.0f);
                 DateTime dtPäev = m_dtNädalaAlgus;
 
@@ -161,7 +161,7 @@ namespace Secure_Diary
                 sfrm.Alignment = StringAlignment.Center;
                 sfrm.LineAlignment = StringAlignment.Center;
 
-                string[] arrEncPäevad =
+                string[] arrNädalapäevad =
                 {
                     "Mon",
                     "Tue",
@@ -178,14 +178,14 @@ namespace Secure_Diary
                     rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
                     // The heading starts on the grid's first weekday. The array starts on Monday,
                     // which DayOfWeek counts as 1.
-                    g.DrawString(arrEncPäevad[(i + (int)m_dtNädalaAlgus.DayOfWeek + 6) % 7], fnt, brHele, rct, sfrm);
+                    g.DrawString(arrNädalapäevad[(i + (int)m_dtNädalaAlgus.DayOfWeek + 6) % 7], fnt, brHele, rct, sfrm);
                     x += m_cNupp.Width;
                 }
                 y += m_cNupp.Height;
 
                 for (int i = 0; i < 6; i++)
                 {
-                    x = MÄRK;
+                    x = VEERIS;
                     for (int j = 0; j < 7; j++)
                     {
                         Rectangle rct;
