@@ -69,10 +69,9 @@ namespace Secure_Diary
                             Rectangle rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
                             if (rct.Contains(e.Location) == true)
                             {
-                                DateTime dt = dtPäev;
                                 // The name uses the English month array rather than the culture,
                                 // for example "5. MARCH 2021".
-                                string s = dt.Day.ToString() + ". " + m_arrKuu[dt.Month - 1] + " " + dt.Year.ToString();
+                                string s = dtPäev.Day.ToString() + ". " + m_arrKuu[dtPäev.Month - 1] + " " + dtPäev.Year.ToString();
                                 m_cDlg.AvaSissekanne(s);
                                 return;
                             }
@@ -174,8 +173,7 @@ namespace Secure_Diary
 
                 for (int i = 0; i < 7; i++)
                 {
-                    Rectangle rct;
-                    rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
+                    Rectangle rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
                     // The heading starts on the grid's first weekday. The array starts on Monday,
                     // which DayOfWeek counts as 1.
                     g.DrawString(arrNädalapäevad[(i + (int)m_dtNädalaAlgus.DayOfWeek + 6) % 7], fnt, brHele, rct, sfrm);
@@ -188,8 +186,7 @@ namespace Secure_Diary
                     x = VEERIS;
                     for (int j = 0; j < 7; j++)
                     {
-                        Rectangle rct;
-                        rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
+                        Rectangle rct = new Rectangle(x, y, m_cNupp.Width, m_cNupp.Height);
 
                         for (int k = 0; k < m_arrSissekanded.Count; k++)
                         {
