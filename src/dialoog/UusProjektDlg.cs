@@ -54,13 +54,12 @@ namespace  Secure_Diary.dialoog
 			}
 			// Picks the lowest free number from 1 up: if Project1 and Project2 exist, the
 			// suggestion is Project3.
-			int num = 1;
-			while (Directory.Exists(path + "\\Project" + num.ToString()))
+			int nNumber = 1;
+			while (Directory.Exists(path + "\\Project" + nNumber.ToString()))
 			{
-				num++;
+				nNumber++;
 			}
-			string text = "Project" + num.ToString();
-			this.ProjektiNimiBoks.Text = text;
+			this.ProjektiNimiBoks.Text = "Project" + nNumber.ToString();
 			this.ProjektiAsukohtBoks.Text = path;
 		}
 		private void SirviNupp_Click(object sender, EventArgs e)
